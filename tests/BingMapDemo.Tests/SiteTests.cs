@@ -36,7 +36,7 @@ namespace BingMapDemo.Tests
             string dom = chromium.StandardOutput.ReadToEnd();
             chromium.WaitForExit();
 
-            Assert.Contains("<div id=\"myMap\" style=\"position: relative; width: 600px; height: 400px;\">"
+            Assert.Contains("<div id=\"myMap\" style=\"width: 600px; height: 400px;\">"
                 + "<div>Centre 51.5007, -0.1246; zoom 15; style Aerial; mode Mode2D</div><div>Scale bar in Miles</div>"
                 + "<div>Pushpin at 51.5007, -0.1246: Big Ben's clock tower - Westminster, London</div></div>", dom);
         }

@@ -4,7 +4,6 @@
 function getBingMaps(mapContainer, latitude, longitude, zoom, pushPin, pushPinTitle, pushPinDescription,
                      mapStyle, mapMode, distanceUnit, mapWidth, mapHeight) {
     var container = document.getElementById(mapContainer);
-    container.style.position = "relative";
     container.style.width = mapWidth;
     container.style.height = mapHeight;
 
